@@ -12,6 +12,7 @@ namespace Zentelix.WindowsApplication
 
         public ExampleForm()
         {
+            Text = "TextBoxToValue使用例";
             Controls.Add(textBox);
             Controls.Add(label);
             AddButton("int", 10, () => textBox.ToInt(out int x, v => v >= 0, "0以上の整数を入力してください。") ? x.ToString() : null);
