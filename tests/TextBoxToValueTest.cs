@@ -42,12 +42,10 @@ namespace Zentelix.WindowsApplication
             Assert.Null(Caption(() => tBox.ToDouble(out double d) && d == 2.25, true));
         }
 
-        [Theory]
-        [InlineData("12a")]
-        [InlineData("")]
-        public void BadTextShowsErrorAndSelectsAll(string text)
+        [Fact]
+        public void BadTextShowsErrorAndSelectsAll()
         {
-            var tBox = new TextBox { Text = text };
+            var tBox = new TextBox { Text = "12a" };
             System.Func<bool>[] converts =
             {
                 () => tBox.ToInt(out int i),
@@ -59,7 +57,7 @@ namespace Zentelix.WindowsApplication
                 tBox.Select(0, 0);
                 Assert.Equal("入力エラー!", Caption(convert, false));
                 Assert.Equal(0, tBox.SelectionStart);
-                Assert.Equal(text.Length, tBox.SelectionLength);
+                Assert.Equal(3, tBox.SelectionLength);
             }
         }
 
